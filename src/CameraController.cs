@@ -38,10 +38,9 @@ public class CameraController : MonoBehaviour
         {
             while (Time.time < startTime + overTime)
             {
-                // The lerp factor comes from deltaTime, not elapsed time, so each frame lands a
-                // small fixed step from originalView; the move only completes at the snap after 5
-                // seconds.
-                transform.position = Vector3.Lerp(originalView.position, target.position, Time.deltaTime * transitionSpeed);
+                // Each frame closes part of the remaining way from where the camera is now; the
+                // snap after 5 seconds finishes the move.
+                transform.position = Vector3.Lerp(transform.position, target.position, Time.deltaTime * transitionSpeed);
                 yield return null;
             }
 

@@ -221,8 +221,10 @@ public class PauseMenu : MonoBehaviour
     public void resumeTabButton()
     {
         resumeTabSelectedIcon.SetActive(true);
-        // Resets the time scale and audio but does not change isPaused.
+        // Unpauses as P does, so the next P or Escape pauses again.
+        isPaused = false;
         DeactivateMenu();
+        player.GetComponent<footstepAudioController>().enabled = true; // enable footsteps
         controlsTabSelectedIcon.SetActive(false);
         controlsImage.SetActive(false);
         quitTabSelectedIcon.SetActive(false);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.Audio;
+using UnityEngine.SceneManagement;
 
 public class endingController : MonoBehaviour
 {
@@ -88,13 +89,14 @@ public class endingController : MonoBehaviour
                 credits.TransitionTo(5f);
                 yield return new WaitForSeconds(5f);
                 creditsVideoPlayer.Play();
-                // The handler is attached after Play; creditsFinished currently does nothing, and
-                // calling startEnding twice would attach it twice.
+                // The handler is attached after Play; calling startEnding twice would attach it
+                // twice.
                 creditsVideoPlayer.loopPointReached += creditsFinished;
                 
     }
     internal static void creditsFinished(VideoPlayer vp) {
-        
+        // back to the title screen
+        SceneManager.LoadScene(0);
     }
 
     

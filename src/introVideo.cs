@@ -94,8 +94,7 @@ public class introVideo : MonoBehaviour
         player.GetComponent<playerController>().enabled = true;
         tutorialObjects.SetActive(true);
         playerGraphics.SetActive(true);
-        // The compass stays hidden even after control returns.
-        compass.SetActive(false);
+        compass.SetActive(true);
         GameObject.Find("UI").GetComponent<PauseMenu>().enabled = true;
         // This last wait does nothing.
         yield return new WaitForSeconds(1);

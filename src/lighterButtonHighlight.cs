@@ -10,11 +10,15 @@ public class lighterButtonHighlight : MonoBehaviour, ISelectHandler
     public void OnSelect(BaseEventData eventData)
     {
         Debug.Log("lighterSelected");
-        // There is no else branch, so when the lighter is missing the previous item's description
-        // stays on screen.
+        // Clears the description when the lighter is not yet obtained, so the empty slot shows no
+        // text.
         if (player.GetComponent<itemsController>().lighterObtained)
         {
             descriptionText.text = "A METAL FLIP LIGHTER.";
+        }
+        else
+        {
+            descriptionText.text = "";
         }
     }
 }

@@ -23,6 +23,7 @@ public class tapeRecorderChurch : MonoBehaviour
     public GameObject sacrificeCamera;
     public GameObject videoPanel;
     public GameObject compass;
+    public GameObject tripNote; //the note that starts the trip, which ends once the tape is heard
     [SerializeField]
     private Animator sacrificeNPCAnimationController;
     [SerializeField]
@@ -40,8 +41,8 @@ public class tapeRecorderChurch : MonoBehaviour
 
     public void PlayRecording()
     {
-        // Layer 0 removes interaction until replayed; nothing here sets it back to an interactable
-        // layer.
+        // Layer 0 removes interaction until the recording has played; the end of ReelAnimation puts
+        // it back on layer 8.
         gameObject.layer = 0;
         // Stops a second coroutine from starting while one is running.
         if (alreadyPlayed == false)
@@ -100,9 +101,9 @@ public class tapeRecorderChurch : MonoBehaviour
         sacrificeHolderAnimationController.SetTrigger("startPull");
 
         yield return new WaitForSeconds(8f);
-        // Reset so the recording can be started again.
+        // Reset so the recording can be started again; layer 8 makes it interactable again.
         alreadyPlayed = false;
-        this.gameObject.layer = 0;
+        this.gameObject.layer = 8;
         overviewCamera.SetActive(true);
         sacrificeCamera.SetActive(false);
         player.GetComponent<playerController>().enabled = true;
@@ -115,6 +116,7 @@ public class tapeRecorderChurch : MonoBehaviour
         cultists.SetActive(false);
 
         goalReachedObject.GetComponent<GoalReachedController>().GoalReached(goalTextTape);
+        tripNote.GetComponent<teleportToTrip>().isTapeListened = true;
     }
     
 }

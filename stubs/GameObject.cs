@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's objects and components: only the members that the game's scripts
 // call. Switching an object on or off, an animator, a sound and the audio pause print one line each.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,9 +32,16 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public T AddComponent<T>() where T : Component, new()
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+
+        public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
         {
-            var component = new T { gameObject = this };
+            var component = (Component)Activator.CreateInstance(type);
+            component.gameObject = this;
             components.Add(component);
             return component;
         }

@@ -22,7 +22,7 @@ public static class Scenes
         "tripCamera tripMainCamera underGroundArea notePanel key firePlace fireParticleSystem churchFire bloodStream " +
         "cultists tripPrism videoPanel sacrificeCamera caveEndingCamera churchCamera spaceCamera spaceObjects videoCam " +
         "churchObjects churchTerrain stuffToEnable nextTutorial helmet helmetEquipped lighterEquipped helmetEquippedIcon " +
-        "helmetInventroyIcons hornInventroyIcons questUIStrike questUIStrikeStation controlsImage";
+        "helmetInventroyIcons hornInventroyIcons questUIStrike questUIStrikeStation controlsImage highlightObject";
 
     public static void Register()
     {
@@ -76,6 +76,8 @@ public static class Scenes
 
         Obj("introVideoPlayer").AddComponent<VideoPlayer>().length = 10;
         Obj("creditsVideoPlayer").AddComponent<VideoPlayer>().length = 10;
+        Get<multiRoomCamController>().cameraOne = Obj("roomCamera");
+        Obj("CameraController").transform.position = Obj("originalView").transform.position = new Vector3(0f, 5f, 0f);
         Obj("newView").transform.position = new Vector3(10f, 0f, 0f);
         Obj("teleportPoint").transform.position = new Vector3(0f, -50f, 0f);
         Obj("returnTeleportPoint").transform.position = new Vector3(20f, 0f, 0f);

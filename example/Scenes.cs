@@ -58,9 +58,9 @@ public static class Scenes
         footsteps.timeLower = 0.3f;
         footsteps.timeUpper = 0.5f;
         Obj("EventSystem").AddComponent<EventSystem>();
-        string elsewhere = "script startMenu mainMenuButtonHighlight " + string.Join(" ", player.GetComponents<MonoBehaviour>().Select(b => b.GetType().Name));
+        Type[] elsewhere = { typeof(script), typeof(startMenu), typeof(mainMenuButtonHighlight), typeof(PauseMenu) };
         foreach (Type type in typeof(PauseMenu).Assembly.GetTypes())
-            if (type.IsSubclassOf(typeof(MonoBehaviour)) && type != typeof(PauseMenu) && !elsewhere.Split(' ').Contains(type.Name))
+            if (type.IsSubclassOf(typeof(MonoBehaviour)) && !elsewhere.Contains(type) && player.GetComponent(type) == null)
                 Obj(type.Name).AddComponent(type);
 
         //one object for each role that the scripts call by several names

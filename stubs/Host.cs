@@ -35,6 +35,7 @@ namespace UnityEngine
             Input.pressed.Clear();
         }
 
+        /// <summary>Start on the behaviours not yet started, or Update on those that are.</summary>
         static void Pass(bool starting)
         {
             foreach (var gameObject in GameObject.scene.ToArray())

@@ -19,7 +19,7 @@ public static class Scenes
 
     //objects that the scripts switch on, so the scene saves them switched off
     const string hiddenAtStart = "buttonOn introCamera1 introCamera2 introCamera3 introCamera4 introCamera5 glitchCam " +
-        "tripCamera tripMainCamera underGroundArea notePanel key firePlace fireParticleSystem churchFire bloodStream " +
+        "tripCamera tripMainCamera compassCanvasRandom underGroundArea notePanel key firePlace fireParticleSystem churchFire bloodStream " +
         "cultists tripPrism videoPanel sacrificeCamera caveEndingCamera churchCamera spaceCamera spaceObjects videoCam " +
         "churchObjects churchTerrain stuffToEnable nextTutorial helmet helmetEquipped lighterEquipped helmetEquippedIcon " +
         "helmetInventroyIcons hornInventroyIcons questUIStrike questUIStrikeStation controlsImage highlightObject";

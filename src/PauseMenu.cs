@@ -60,9 +60,10 @@ public class PauseMenu : MonoBehaviour
             }
             else
             {
-                DeactivateMenu();
-                // Both menus are closed, whichever one was open.
+                // Both menus are closed, whichever one was open; DeactivateMenu comes last so its
+                // trip time scale stays.
                 DeactivateInventory();
+                DeactivateMenu();
                 player.GetComponent<footstepAudioController>().enabled = true; // enable footsteps
             }
             

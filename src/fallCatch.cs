@@ -41,8 +41,8 @@ public class fallCatch : MonoBehaviour
             // spinning if enabled again.
             compassAnimationController.SetBool("compassSpin", false);
             compassAnimationController.enabled = false;
-            compassCanvasMain.SetActive(false);
-            compassCanvasRandom.SetActive(true);
+            compassCanvasMain.SetActive(true);
+            compassCanvasRandom.SetActive(false);
             aboveGroundObjects.SetActive(true);
             aboveGroundTerrain.SetActive(true);
             underGroundArea.SetActive(false);

@@ -139,8 +139,8 @@ public class teleportToTrip : MonoBehaviour
 	{
         compassAnimationController.SetBool("compassSpin", false);
         compassAnimationController.enabled = false;
-        compassCanvasMain.SetActive(false);
-        compassCanvasRandom.SetActive(true);
+        compassCanvasMain.SetActive(true);
+        compassCanvasRandom.SetActive(false);
         aboveGroundObjects.SetActive(true);
         aboveGroundTerrain.SetActive(true);
         underGroundArea.SetActive(false);

@@ -98,6 +98,9 @@ public class GameTests
         Assert.False(AudioListener.pause);
         Assert.False(On("pauseMenuUI") || On("menuCamera"));
         Assert.True(Get<footstepAudioController>("player").enabled);
+        Get<PauseMenu>("UI").isTrip = true;
+        Run("key Escape", "key Escape");
+        Assert.Equal(0.3f, Time.timeScale);
         Run("use UI quitTabButton");
         Assert.True(Application.hasQuit);
     }
@@ -228,6 +231,7 @@ public class GameTests
         Assert.Equal(20f, Obj("player").transform.position.x);
         Assert.True(Get<playerController>("player").enabled);
         Assert.False(Get<playerControllerFlipped>("player").enabled);
+        Assert.True(On("compassCanvasMain") && !On("compassCanvasRandom"));
     }
 
     [Fact]
@@ -238,6 +242,7 @@ public class GameTests
         Assert.False(On("underGroundArea"));
         Assert.True(On("aboveGroundObjects") && On("mainCamera"));
         Assert.False(Get<playerControllerFlipped>("player").enabled);
+        Assert.True(On("compassCanvasMain") && !On("compassCanvasRandom"));
         Assert.Equal(8, Obj("tripNote").layer);
     }
 
